@@ -23,7 +23,7 @@ namespace ObneNix.Examples
             // Examples
             window.ExampleCollection.Add(new ExampleInfo("Example 01 - Simple object", "A simple object without any special hassles", @"Data/Example 01 - Simple object/SimpleObject.cs"));
 
-            window.ExampleCollection.Add(new ExampleInfo("Example 02 - Error validation", "Basic object validation with errors and warnings", @"Data/Example 02 - Error validation/ErrorValidationObject.cs", delegate
+            window.ExampleCollection.Add(new ExampleInfo("Example 02 - Error validation", "Basic object validation with errors and warnings", @"Data/OldNamespace/ErrorValidationObject.cs", delegate
             {
                 var wnd = new UI.Windows.ErrorValidationWindow();
                 wnd.ShowDialog();
@@ -35,15 +35,15 @@ namespace ObneNix.Examples
                 wnd.ShowDialog();
             }));
 
-            window.ExampleCollection.Add(new ExampleInfo("Example 04 - Nested objects", "Shows the ability to nest classes which can be (de)serialized easily", @"Data/Example 04 - Nested objects/NestedObjects.cs"));
+            window.ExampleCollection.Add(new ExampleInfo("Example 04 - Nested objects", "Shows the ability to nest classes which can be (de)serialized easily", @"Data/OldNamespace/Parent.cs"));
 
-            window.ExampleCollection.Add(new ExampleInfo("Example 05 - Backward compatibility", "Converting \"old\" style classes into the new DataObjectBase class", @"Data/Example 05 - Backward compatibility/BackwardCompatibility.cs", delegate
+            window.ExampleCollection.Add(new ExampleInfo("Example 05 - Backward compatibility", "Converting \"old\" style classes into the new DataObjectBase class", @"Data/NewNamespace/Person.cs", delegate
             {
                 var wnd = new UI.Windows.BackwardCompatibilityWindow();
                 wnd.ShowDialog();
             }));
 
-            window.ExampleCollection.Add(new ExampleInfo("Example 06 - Revert and apply", "Create states in your object that you can revert or apply", @"Data/Example 06 - Revert and apply/RevertAndApplyObject.cs", delegate
+            window.ExampleCollection.Add(new ExampleInfo("Example 06 - Revert and apply", "Create states in your object that you can revert or apply", @"Data/Example06RevertAndApply/RevertAndApplyObject.cs", delegate
             {
                 var wnd = new UI.Windows.RevertAndApplyWindow();
                 wnd.ShowDialog();
