@@ -10,14 +10,12 @@ namespace ObneNix.Windows
     /// </summary>
     public class DataWindow : Window
     {
-        #region Fields
-        private readonly DataWindowMode _mode;
-        #endregion
-
         #region Constructor
+        /// <summary>
+        /// Creates the window; <see cref="DataWindowMode.CustomWithOkAndCancel"/>, the one mode there is, adds OK and Cancel.
+        /// </summary>
         public DataWindow(DataWindowMode mode)
         {
-            _mode = mode;
         }
         #endregion
 
@@ -36,11 +34,6 @@ namespace ObneNix.Windows
         protected override void OnInitialized(EventArgs e)
         {
             base.OnInitialized(e);
-
-            if (_mode != DataWindowMode.CustomWithOkAndCancel)
-            {
-                return;
-            }
 
             var content = (UIElement)Content;
             Content = null;
