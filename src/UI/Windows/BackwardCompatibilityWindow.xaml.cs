@@ -31,6 +31,8 @@ namespace ObneNix.Examples.UI.Windows
 
 	    public BackwardCompatibilityWindow() : base(DataWindowMode.CustomWithOkAndCancel)
 	    {
+            OldPerson = new OldPerson();
+            NewPerson = new NewPerson();
             InitializeComponent();
 
             CommandBindings.Add(new CommandBinding(ApplicationCommands.Save, Save_Executed, Save_CanExecute));

@@ -16,6 +16,7 @@ namespace ObneNix.Examples.UI.Windows
 
 	    public ErrorValidationWindow() : base(DataWindowMode.CustomWithOkAndCancel)
 	    {
+            ErrorValidationObject = new ErrorValidationObject();
             InitializeComponent();
 		}
 

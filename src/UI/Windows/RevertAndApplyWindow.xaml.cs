@@ -21,6 +21,7 @@ namespace ObneNix.Examples.UI.Windows
         #region Constructors
         public RevertAndApplyWindow() : base(DataWindowMode.CustomWithOkAndCancel)
         {
+            RevertAndApplyObject = new RevertAndApplyObject();
             InitializeComponent();
 
             CommandBindings.Add(new CommandBinding(RevertAndApplyCommands.CreateState, CreateState_Executed, CreateState_CanExecute));

@@ -28,6 +28,7 @@ namespace ObneNix.Examples.UI.Windows
         public SerializationWindow()
             : base(DataWindowMode.CustomWithOkAndCancel)
         {
+            SerializableObject = new SerializableObject();
             InitializeComponent();
 
             CommandBindings.Add(new CommandBinding(ApplicationCommands.Save, Save_Executed, Save_CanExecute));
