@@ -21,7 +21,7 @@ namespace ObneNix.Examples
             window.Description = "This demo application shows some capabilities of the DataObjectBase class.";
 
             // Examples
-            window.ExampleCollection.Add(new ExampleInfo("Example 01 - Simple object", "A simple object without any special hassles", @"Data/Example 01 - Simple object/SimpleObject.cs"));
+            window.ExampleCollection.Add(new ExampleInfo("Example 01 - Simple object", "A simple object without any special hassles", @"Data/SimpleObject.cs"));
 
             window.ExampleCollection.Add(new ExampleInfo("Example 02 - Error validation", "Basic object validation with errors and warnings", @"Data/OldNamespace/ErrorValidationObject.cs", delegate
             {
@@ -29,7 +29,7 @@ namespace ObneNix.Examples
                 wnd.ShowDialog();
             }));
 
-            window.ExampleCollection.Add(new ExampleInfo("Example 03 - Serialization", "Basic object serialization in xml and binary mode", @"Data/Example 03 - Serialization/SerializableObject.cs", delegate
+            window.ExampleCollection.Add(new ExampleInfo("Example 03 - Serialization", "Basic object serialization in xml and binary mode", @"Data/SerializableObject.cs", delegate
             {
                 var wnd = new UI.Windows.SerializationWindow();
                 wnd.ShowDialog();
@@ -43,7 +43,7 @@ namespace ObneNix.Examples
                 wnd.ShowDialog();
             }));
 
-            window.ExampleCollection.Add(new ExampleInfo("Example 06 - Revert and apply", "Create states in your object that you can revert or apply", @"Data/Example06RevertAndApply/RevertAndApplyObject.cs", delegate
+            window.ExampleCollection.Add(new ExampleInfo("Example 06 - Revert and apply", "Create states in your object that you can revert or apply", @"Data/RevertAndApplyObject.cs", delegate
             {
                 var wnd = new UI.Windows.RevertAndApplyWindow();
                 wnd.ShowDialog();
